@@ -78,7 +78,8 @@ namespace SampleStockWP.Views
             if (sym.Length != 0)
             {
                 // opt=3 picks this page's layout in ChartVN; nothing is sent when the symbol box
-                // is empty. IDs is never assigned here, so ids is always empty.
+                // is empty.
+                IDs = textBox1.Text;
                 this.NavigationService.Navigate(new Uri(string.Format("/Views/ChartVN.xaml?opt={0}&sym={1}&size={2}&time={3}&type={4}&scale={5}&ma={6}&ema={7}&ids={8}",3, sym,size,time,type,scale,ma,ema,IDs), UriKind.Relative));
             }
 
@@ -136,16 +137,14 @@ namespace SampleStockWP.Views
             switch (cmbType.SelectedIndex)
             {
                 case 0:
-                    // This value begins with '&', so in the link it ends the type parameter and
-                    // adds a separate parameter named l, leaving type empty.
-                    type = "&l"; break;
+                    type = "l"; break;
                 case 1:
                     type = "b"; break;
                 case 2:
                     type = "c"; break;
 
                 default:
-                    type = "&l"; break;
+                    type = "l"; break;
             }
         }
 

@@ -14,6 +14,11 @@ namespace SampleStockWP.Views
         private string exch;
         private string symbol;
         /// <summary>
+        /// The exchanges' codes in the chart link, in the order of ExchangesList.
+        /// </summary>
+        private static readonly string[] ExchangeCodes = { "AMEX", "ASX", "CBOT", "CFE", "CME", "COMEX", "FOREX", "HKEX", "INDEX", "KCBT",
+            "LIFFE", "LSE", "MGEX", "MLSE", "NASDAQ", "NYBOT", "NYMEX", "NYSE", "OPRA", "OTCBB" };
+        /// <summary>
         /// Builds the page's two fixed lookup lists and hands them to the controls, so each new
         /// instance of the page starts from the same state.
         /// </summary>
@@ -1801,6 +1806,11 @@ namespace SampleStockWP.Views
             // case-insensitive prefix, so "sp" suggests "SPY", "SPYG" and "SPYV". As with the
             // picker, later changes to the list are not shown unless ItemsSource is set again.
             this.autoCompleteBox1.ItemsSource = SymbolList;
+        }
+
+        private void listPicker1_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            exch = ExchangeCodes[listPicker1.SelectedIndex];
         }
 
         /// <summary>
