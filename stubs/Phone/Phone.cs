@@ -26,7 +26,7 @@ namespace ConsolePhone
         readonly CancellationTokenSource stop = new CancellationTokenSource();
         readonly BlockingCollection<string> answers = new BlockingCollection<string>();
         PhoneApplicationFrame frame;
-        string box;
+        volatile string box;
         DateTime lastWork = DateTime.Now;
 
         public Phone(TextWriter output)
