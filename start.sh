@@ -6,6 +6,8 @@ cd "$(dirname "$0")"
 data="$(realpath "${1:-stubs/Services/data}")"
 dotnet build -v q -nologo stubs/Services/Services.csproj >&2
 dotnet build -v q -nologo stubs/Phone/Phone.csproj >&2
-dotnet stubs/Services/bin/Debug/net10.0/Services.dll "$data" >&2 &
-trap 'kill $!' EXIT
+# The phone starts once the service stand-in listens, which it says in its first line.
+coproc services { exec dotnet stubs/Services/bin/Debug/net10.0/Services.dll "$data"; }
+trap 'kill $services_PID' EXIT
+read -r listening <&"${services[0]}" && echo "$listening" >&2
 dotnet stubs/Phone/bin/Debug/net10.0/Phone.dll
