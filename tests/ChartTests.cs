@@ -29,6 +29,7 @@ namespace SampleStockWP.Tests
                     "pick cmbEMA 5", "type textBox1 AAPL", "tap View chart").Shows("---- /Views/AdvanceYChart.xaml");
                 phone.Do("type autoCompleteSymbol MSFT", "tap View chart")
                     .Shows("WebBrowser webBrowser1: http://ichart.yahoo.com/t?s=MSFT&t=1y&q=l&l=off&p=m20,e200&c=AAPL\n");
+                phone.Do("back", "pick cmbSize 1", "tap View chart").Shows("WebBrowser webBrowser1: http://ichart.yahoo.com/m?s=MSFT&t=1y&");
             }
         }
 

@@ -92,12 +92,12 @@ namespace SampleStockWP.Views
 
         private void cmbSize_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // Index 1 (Medium) has no case and falls to the default, so it yields the same code as
-            // Small.
             switch (cmbSize.SelectedIndex)
             {
                 case 0:
                     size = "z"; break;
+                case 1:
+                    size = "m"; break;
                 case 2:
                     size = "t"; break;
                 default:

@@ -55,12 +55,13 @@ namespace SampleStockWP.Views
             try
             {
                 String xelement = proxy.EndGetQuote(ar);
-                // A fresh object for each reply, so every row in the list is a separate instance.
-                result = new TickerList();
+                // A fresh object for each reply, so every row in the list is a separate instance; it
+                // becomes the page's result only on the UI thread, just before UpdateTicker reads it.
+                TickerList result = new TickerList();
                 result.symbol = xelement.Substring(xelement.IndexOf("<Symbol>") + 8, xelement.IndexOf("</Symbol>") - (xelement.IndexOf("<Symbol>") + 8));
                 result.last = xelement.Substring(xelement.IndexOf("<Last>") + 6, xelement.IndexOf("</Last>") - (xelement.IndexOf("<Last>") + 6));
                 result.change = xelement.Substring(xelement.IndexOf("<Change>") + 8, xelement.IndexOf("</Change>") - (xelement.IndexOf("<Change>") + 8));
-                Action action = UpdateTicker;
+                Action action = () => { this.result = result; UpdateTicker(); };
                 this.Dispatcher.BeginInvoke(action);
             }
             catch (Exception exception)
@@ -70,9 +71,10 @@ namespace SampleStockWP.Views
         }
         protected void UpdateTicker()
         {
-            // Parsed with the current culture; a change of exactly zero leaves up_down unset, so
-            // that row gets no arrow image.
-            double number = double.Parse(result.change);
+            // Parsed with the current culture; a change of exactly zero, or one that is no number
+            // such as N/A, leaves up_down unset, so that row gets no arrow image.
+            double number;
+            double.TryParse(result.change, out number);
             if (number < 0)
                 result.up_down = @"/SampleStockWP;component/Images/red.png";
             else if (number > 0)
@@ -83,7 +85,7 @@ namespace SampleStockWP.Views
         }
         private void Error()
         {
-
+            this.Dispatcher.BeginInvoke(() => MessageBox.Show("Error! Please try again later.", "Web Service is busy", MessageBoxButton.OK));
         }
 
         /// <summary>

@@ -22,8 +22,8 @@ namespace SampleStockWP.Views
         /// </summary>
         StockQuoteSoap asyncWS = new StockQuoteSoapClient();
         /// <summary>
-        /// One result object is filled by every reply and read by UpdateTicker; two replies close
-        /// together can overwrite each other's fields.
+        /// The reply shown last; each reply fills its own object, which becomes this one on the UI
+        /// thread just before UpdateTicker reads it.
         /// </summary>
         TickerYahoo result = new TickerYahoo();
 
@@ -42,6 +42,7 @@ namespace SampleStockWP.Views
         public void ServiceCallback(IAsyncResult ar)
         {
             StockQuoteSoap service = (StockQuoteSoapClient)ar.AsyncState;
+            TickerYahoo result = new TickerYahoo();
             try
             {
                 string response = service.EndGetQuote(ar);
@@ -84,12 +85,12 @@ namespace SampleStockWP.Views
                 result.name = response.Substring(response.IndexOf("<Name>") + 6,
                     (response.IndexOf("</Name>") - (response.IndexOf("<Name>") + 6)));
                 
-                Dispatcher.BeginInvoke(UpdateTicker);
+                Dispatcher.BeginInvoke(() => { this.result = result; UpdateTicker(); });
             }
             catch (Exception)
             {
-                // Any failure, whether the call or the parsing, shows the same message, and fields
-                // already set stay in result.
+                // Any failure, whether the call or the parsing, shows the same message, and the page
+                // keeps what it showed.
                 Dispatcher.BeginInvoke(() => MessageBox.Show("Error! Please try again later.", "Web Service is busy", MessageBoxButton.OK));
             }
         }
