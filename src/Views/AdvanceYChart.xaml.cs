@@ -54,12 +54,12 @@ namespace SampleStockWP.Views
             lstType.Add("Candle");
 
             List<string> lstMA = new List<string>();
-            lstMA.Add("5-day"); ;
+            lstMA.Add("5-day");
             lstMA.Add("10-day"); 
-            lstMA.Add("20-day"); ;
-            lstMA.Add("50-day"); ;
-            lstMA.Add("100-day"); ;
-            lstMA.Add("200-day"); ;
+            lstMA.Add("20-day");
+            lstMA.Add("50-day");
+            lstMA.Add("100-day");
+            lstMA.Add("200-day");
             // Both boxes share this one list instance, so both always show the same periods;
             // adding an item here adds it to both.
             List<string> lstEMA = lstMA;

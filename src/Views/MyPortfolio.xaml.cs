@@ -54,17 +54,17 @@ namespace SampleStockWP.Views
             YahooServiceReference.StockQuoteSoap proxy = (SampleStockWP.YahooServiceReference.StockQuoteSoapClient)ar.AsyncState;
             try
             {
-                String xelement = proxy.EndGetQuote(ar);
+                String response = proxy.EndGetQuote(ar);
                 // A fresh object for each reply, so every row in the list is a separate instance; it
                 // becomes the page's result only on the UI thread, just before UpdateTicker reads it.
                 TickerList result = new TickerList();
-                result.symbol = xelement.Substring(xelement.IndexOf("<Symbol>") + 8, xelement.IndexOf("</Symbol>") - (xelement.IndexOf("<Symbol>") + 8));
-                result.last = xelement.Substring(xelement.IndexOf("<Last>") + 6, xelement.IndexOf("</Last>") - (xelement.IndexOf("<Last>") + 6));
-                result.change = xelement.Substring(xelement.IndexOf("<Change>") + 8, xelement.IndexOf("</Change>") - (xelement.IndexOf("<Change>") + 8));
+                result.symbol = response.Substring(response.IndexOf("<Symbol>") + 8, response.IndexOf("</Symbol>") - (response.IndexOf("<Symbol>") + 8));
+                result.last = response.Substring(response.IndexOf("<Last>") + 6, response.IndexOf("</Last>") - (response.IndexOf("<Last>") + 6));
+                result.change = response.Substring(response.IndexOf("<Change>") + 8, response.IndexOf("</Change>") - (response.IndexOf("<Change>") + 8));
                 Action action = () => { this.result = result; UpdateTicker(); };
                 this.Dispatcher.BeginInvoke(action);
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 Error();
             }

@@ -74,7 +74,7 @@ namespace SampleStockWP.Views
                 {
                     // Only the first node of the returned array is read, and it is handled as raw
                     // XML text rather than as parsed elements.
-                    String str = (string)xelement.Nodes[0].ToString();
+                    String str = xelement.Nodes[0].ToString();
                     if (str.Length > 0)
                     {
                         // Each field is the text between an opening tag and its closing tag; the

@@ -114,7 +114,6 @@ namespace SampleStockWP.Views
         {
             // An empty symbol is still sent to the service.
             string symbol = autoCompleteBox1.Text;
-            string today = DateTime.Today.ToShortDateString();
 
             AsyncCallback cb = new AsyncCallback(ServiceCallback);
             
